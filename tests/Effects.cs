@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,11 +19,12 @@ public class Effects : Play {
 
 	[Fact]
 	public void EveryControllersDownArrowLeavesOneFreshArrowEffect () {
-		foreach (Type controller in typeof (PourSceneController).Assembly.GetTypes ().Where (t => t.GetMethod ("downArrow") != null)) {
+		for (int number = 3; number <= 14; number++) {
+			Load ("Scene" + number);
 			GameObject arrow = GameObject.Find ("Arrow");
 			arrow.AddComponent<LeftArrowEffect> ();
 			arrow.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-			dynamic scene = new GameObject (controller.Name).AddComponent (controller);
+			dynamic scene = GameObject.Find ("Scene" + number).GetComponents<MonoBehaviour> ()[0];
 			scene.downArrow (1f, 2f);
 			Host.Frame ();
 			scene.downArrow (-3f, 0.5f);
@@ -32,7 +32,7 @@ public class Effects : Play {
 			Assert.Equal (1, Alpha ("Arrow"));
 			Assert.Single (arrow.GetComponents<DownArrowEffect> ());
 			Assert.Empty (arrow.GetComponents<LeftArrowEffect> ());
-			Assert.True (Swings (() => arrow.transform.position.y, 0.4f, 2) >= 3, controller.Name);
+			Assert.True (Swings (() => arrow.transform.position.y, 0.4f, 2) >= 3, "Scene" + number);
 			Near (-3f, arrow.transform.position.x);
 		}
 	}

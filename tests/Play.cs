@@ -14,6 +14,7 @@ public abstract class Play {
 
 	protected Play () {
 		Console.SetOut (said);
+		Program.Register ();
 	}
 
 	protected string Said { get { return said.ToString (); } }
