@@ -30,13 +30,19 @@ public abstract class Play {
 
 	protected static void Tap (string name) { Assert.True (Host.Tap (name), "nothing answers a tap on " + name); }
 
-	/// <summary>Runs frames until the thing answers a tap, as a player waits for it.</summary>
-	protected static void Press (string name) {
-		for (float waited = 0; !Host.Tap (name); waited += Host.step) {
-			Assert.True (waited < 30, name + " never answers a tap");
+	/// <summary>Runs frames until done, as a player waits; 30 seconds at most.</summary>
+	static void Until (Func<bool> done, string what) {
+		for (float waited = 0; !done (); waited += Host.step) {
+			Assert.True (waited < 30, what);
 			Host.Frame ();
 		}
 	}
+
+	/// <summary>Waits until the thing answers a tap.</summary>
+	protected static void Press (string name) { Until (() => Host.Tap (name), name + " never answers a tap"); }
+
+	/// <summary>Waits until "next" has come in and sways.</summary>
+	protected static void Arrive () { Until (() => Has<LeftArrowEffect> ("next"), "next never comes"); }
 
 	protected static Transform At (string name) { return GameObject.Find (name).transform; }
 
@@ -53,12 +59,9 @@ public abstract class Play {
 		Near (y, actual.y);
 	}
 
-	/// <summary>Waits for "next" to come, taps it and checks that the following scene comes.</summary>
+	/// <summary>Waits for "next", taps it and checks that the following scene comes.</summary>
 	protected static void Next (string scene) {
-		for (float waited = 0; !Has<LeftArrowEffect> ("next"); waited += Host.step) {
-			Assert.True (waited < 30, "next never comes");
-			Host.Frame ();
-		}
+		Arrive ();
 		Tap ("next");
 		Host.Frame ();
 		Assert.Equal (scene, Application.loadedLevelName);

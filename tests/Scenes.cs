@@ -22,4 +22,108 @@ public class Scenes : Play {
 		Host.Frame ();
 		Assert.Equal ("Scene2", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void PizzaChoiceOpensOnceThePizzasHaveArrivedAndCarriesTheChoice () {
+		Load ("Scene2");
+		Assert.False (Host.Tap ("pizza3"));
+		Run (4);
+		Near (-1.230902f, -1.552831f, At ("pizza4").position);
+		Assert.Contains ("ShowAdmobInterstitial asked", Said);
+		Tap ("pizza3");
+		Host.Frame ();
+		Assert.Equal ("Scene3", Application.loadedLevelName);
+		Assert.Equal (3, PizzaSelectScene.pizzaselect);
+	}
+
+	[Fact]
+	public void CakeMixingPoursFiveItemsThenCracksBothEggs () {
+		Load ("Scene3");
+		float[] angles = { -79.13f, -100.04f, -79.13f, -84.68f, -96.02f };
+		for (int i = 1; i <= 5; i++) {
+			Press ("item" + i);
+			Run (1.1f);
+			Near (angles[i - 1], At ("item" + i).eulerAngles.z);
+		}
+		Press ("egg2");
+		Near (-3.321506f, -1.873261f, At ("item6").position);
+		Assert.False (Host.Tap ("egghint1"));
+		Press ("egg1");
+		Press ("egghint1");
+		Press ("egghint2");
+		Arrive ();
+		Near (-8.2f, -1.873261f, At ("item6").position);
+		Near (3.47f, 1.304025f, At ("next").localPosition);
+		Next ("Scene4");
+	}
+
+	[Fact]
+	public void MixerStartsOnceInThenBlendsAndLeaves () {
+		Load ("Scene4");
+		GameObject.Find ("finalliquid1").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
+		Assert.False (Host.Tap ("machinebtn"));
+		Press ("machinebtn");
+		Near (6.218927f, 0.4927905f, At ("machine").localPosition);
+		Run (2);
+		Assert.InRange (Alpha ("finalliquid1"), 0.3f, 0.9f);
+		Arrive ();
+		Assert.True (Alpha ("finalliquid1") >= 1);
+		Near (0, At ("butter1").localScale.x);
+		Near (5.68f, At ("machine").localPosition.y);
+		Next ("Scene5");
+	}
+
+	[Fact]
+	public void PouringFillsFourTrolliesAsTheGaugeSinks () {
+		Load ("Scene5");
+		float[] gauge = { 1.3f, 1.2f, 1f, 0.6f };
+		for (int i = 0; i < 4; i++) {
+			Press ("pourobj");
+			Press ("pour2");
+			Near (gauge[i], At ("finalliquid1").localScale.y);
+		}
+		Arrive ();
+		Near (0.7f, At ("trollyb1").localScale.y);
+		Near (0.9f, At ("trollyb4").localScale.y);
+		Next ("Scene6");
+	}
+
+	[Fact]
+	public void MachineTakesFourLoadsWhileTheNeedleTurns () {
+		Load ("Scene6");
+		Tap ("liver");
+		for (int i = 1; i <= 4; i++) {
+			Press ("trollyb1layer");
+			Run (1.5f);
+			Near (-50 * i, At ("needle").eulerAngles.z);
+		}
+		Next ("Scene7");
+	}
+
+	[Fact]
+	public void LeverDropsFourLoavesOnceAndAsksForTheAd () {
+		Load ("Scene7");
+		Tap ("liver");
+		Assert.False (Host.Tap ("liver"));
+		Arrive ();
+		Run (1);
+		foreach (string loaf in new[] { "finalbread", "finalbread1", "finalbread2", "finalbread3" })
+			Near (6.62f, -2.34f, At (loaf).localPosition);
+		Assert.Single (Said.Split ('\n'), line => line.Contains ("ShowUnityAd"));
+		Next ("Scene8");
+	}
+
+	[Fact]
+	public void BreadMachineShapesFourLoavesOnlyOnceEachIsIn () {
+		Load ("Scene8");
+		Run (3.5f);
+		Assert.False (Host.Tap ("machine"));
+		for (int i = 0; i < 4; i++) {
+			Press ("bread");
+			Press ("machine");
+			Press ("machine");
+			Press ("mainbread");
+		}
+		Next ("Scene9");
+	}
 }
