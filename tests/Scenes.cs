@@ -5,8 +5,8 @@ using Xunit;
 public class Scenes : Play {
 	[Fact]
 	public void MainMenuShowsTheLogoOnTheFirstVisitThenTheMenu () {
-		GameManager.Instance.b_IsFirstTime = false;
 		Load ("Scene1");
+		GameManager.Instance.b_IsFirstTime = false;
 		At ("MainMenu").position = new Vector2 (0, 10);
 		Run (1);
 		Assert.Equal (1, Alpha ("LogoObject"));
@@ -125,5 +125,118 @@ public class Scenes : Play {
 			Press ("mainbread");
 		}
 		Next ("Scene9");
+	}
+
+	[Fact]
+	public void PlateBeltMovesOnOnlyAfterAllFourPlates () {
+		Load ("Scene9");
+		for (int i = 1; i <= 3; i++)
+			Press ("plate" + i);
+		Run (3);
+		Near (10.3f, At ("mainbread").localPosition.x);
+		Assert.False (Has<LeftArrowEffect> ("next"));
+		Press ("plate4");
+		Arrive ();
+		Near (19.95f, At ("mainbread").localPosition.x);
+		Next ("Scene10");
+	}
+
+	[Fact]
+	public void SauceTakesChilliThenMayoFourTimes () {
+		Load ("Scene10");
+		Run (3);
+		Assert.False (Host.Tap ("mayo"));
+		for (int i = 0; i < 4; i++) {
+			Press ("chilli");
+			Press ("mayo");
+		}
+		Arrive ();
+		foreach (string piece in new[] { "breadchill1", "breadchilli2", "breadchill3", "breadchilli4" })
+			Assert.Equal ("hotchilli (2)", Sprite (piece));
+		for (int i = 1; i <= 4; i++)
+			Assert.Equal ("mayonaise (2)", Sprite ("breadmayo" + i));
+		Near (24.31f, At ("mainbread").localPosition.x);
+		Near (6, At ("chilli").localPosition.y);
+		Near (6, At ("mayo").localPosition.y);
+		Next ("Scene11");
+	}
+
+	[Fact]
+	public void ToppingsGoOnFourBreadsOneAtATime () {
+		Load ("Scene11");
+		PizzaSelectScene.pizzaselect = 2;
+		Host.Frame ();
+		Assert.Equal ("bowl meat", Sprite ("top2"));
+		Assert.Equal ("meat", Sprite ("t2"));
+		Assert.Equal ("meat", Sprite ("hint2"));
+		for (int bread = 1; bread <= 4; bread++)
+			for (int i = 1; i <= 6; i++) {
+				Press ("t" + i);
+				Assert.False (Has<LeftArrowEffect> ("next"));
+				Assert.Equal (1, Alpha ("hint" + i));
+			}
+		Next ("Scene12");
+	}
+
+	[Fact]
+	public void MatchIsStruckAfterFourPicksAndLightsTheFire () {
+		Load ("Scene12");
+		for (int i = 1; i <= 4; i++)
+			Press ("pick" + i);
+		Press ("stick");
+		Near (2.926495f, 0.36f, At ("match").position);
+		Press ("stick2");
+		for (int i = 1; i <= 5; i++)
+			Assert.True (GameObject.Find ("FireMobile" + i).GetComponent<ParticleSystem> ().isPlaying);
+		Next ("Scene13");
+	}
+
+	[Fact]
+	public void BakedPizzasArePackedOnceEachBeforeNextComes () {
+		Load ("Scene13");
+		PizzaSelectScene.pizzaselect = 4;
+		Host.Frame ();
+		for (int i = 1; i <= 4; i++) {
+			Assert.Equal ("fujita pizza baked", Sprite ("pizza" + i));
+			Assert.False (Has<LeftArrowEffect> ("next"));
+			Tap ("pick" + i);
+			Assert.Equal ("close pack", Sprite ("pick" + i));
+			Run (2);
+		}
+		Assert.False (Host.Tap ("pick1"));
+		Next ("Scene14");
+	}
+
+	[Fact]
+	public void DeliveryCarLeavesWithThePizza () {
+		Load ("Scene14");
+		Press ("pizza4");
+		Near (-0.08f, 0, At ("mainpizza").position);
+		Arrive ();
+		Near (9.26f, -1.13f, At ("car").position);
+		Next ("Scene15");
+	}
+
+	[Fact]
+	public void ResultDrivesInThenOffersHomeRetryAndRating () {
+		Load ("Scene15");
+		Run (8);
+		Near (28.63f, -0.9f, At ("car").position);
+		Near (28.67f, 0, At ("tk2dCamera").position);
+		Near (32.87156f, -1.68f, At ("rateus").position);
+		Assert.Contains ("ShowChartboost asked", Said);
+		Tap ("rateus");
+		Assert.Contains ("RateUs asked", Said);
+		Tap ("retry");
+		Host.Frame ();
+		Assert.Equal ("Scene2", Application.loadedLevelName);
+		Load ("Scene15");
+		GameManager.Instance.b_IsFirstTime = true;
+		Tap ("home");
+		Host.Frame ();
+		Assert.Equal ("Scene1", Application.loadedLevelName);
+		At ("MainMenu").position = new Vector2 (0, 10);
+		Run (0.1f);
+		Near (0, 0, At ("MainMenu").position);
 	}
 }
