@@ -44,8 +44,10 @@ public class CarScene : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("car"),iTween.Hash("x",9.26f,"y",-1.13f,
 			"time",4f,"delay",0.5f,"easetype",iTween.EaseType.linear ,"oncomplete" ,"stopcar",
 			"oncompletetarget",gameObject));
-		// Only t1 is spun here; t2 is not rotated in this scene.
 		iTween.RotateTo(GameObject.Find("t1"),iTween.Hash("z",-1080f,"delay",0.5f,
+			"loopType",iTween.LoopType.loop,"speed",300f,
+			"easeType",iTween.EaseType.linear));
+		iTween.RotateTo(GameObject.Find("t2"),iTween.Hash("z",-1080f,"delay",0.5f,
 			"loopType",iTween.LoopType.loop,"speed",300f,
 			"easeType",iTween.EaseType.linear));
 		GameObject.Find("drivesound").GetComponent<AudioSource>().Play();

@@ -5,6 +5,7 @@ public class MainMenuController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Screen.fullScreen = false;
+		GameObject.Find("car").transform.localScale = new Vector2(0,0);
 
 		// The logo plays only while the flag is false; setting it means later visits show the menu
 		// directly.
@@ -18,9 +19,6 @@ public class MainMenuController : MonoBehaviour {
 			GameObject.Find("MainMenu").transform.position = new Vector2(0,0);
 			StartMenuObjects();
 		}
-
-		// Runs after either branch, so it overrides the scale StartMenuObjects sets.
-		GameObject.Find("car").transform.localScale = new Vector2(0,0);
 
 	}
 	

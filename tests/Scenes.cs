@@ -11,6 +11,7 @@ public class Scenes : Play {
 		Run (1);
 		Assert.Equal (1, Alpha ("LogoObject"));
 		Near (0, 10, At ("MainMenu").position);
+		Near (0, At ("car").localScale.x);
 		Run (9);
 		Assert.Equal (0, Alpha ("LogoObject"));
 		Near (0, 0, At ("MainMenu").position);
@@ -21,6 +22,10 @@ public class Scenes : Play {
 		Tap ("play");
 		Host.Frame ();
 		Assert.Equal ("Scene2", Application.loadedLevelName);
+		Load ("Scene1");
+		Run (4);
+		Near (0.1187077f, -1.59f, At ("car").position);
+		Near (1, At ("car").localScale.x);
 	}
 
 	[Fact]
@@ -212,6 +217,8 @@ public class Scenes : Play {
 		Load ("Scene14");
 		Press ("pizza4");
 		Near (-0.08f, 0, At ("mainpizza").position);
+		Run (2);
+		Assert.InRange (At ("t2").eulerAngles.z, -1080, -1);
 		Arrive ();
 		Near (9.26f, -1.13f, At ("car").position);
 		Next ("Scene15");
