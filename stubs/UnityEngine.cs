@@ -36,7 +36,7 @@ namespace UnityEngine {
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 	}
 
-	public enum ScreenOrientation { Portrait, LandscapeLeft }
+	public enum ScreenOrientation { LandscapeLeft }
 
 	public static class Screen {
 		public static bool fullScreen;
@@ -125,7 +125,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public new string name { get { return gameObject.name; } }
 		public T GetComponent<T> () where T : Component, new () { return gameObject.GetComponent<T> (); }
 	}
 
@@ -139,10 +138,7 @@ namespace UnityEngine {
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
-		public Vector3 eulerAngles {
-			get { return localRotation.eulerAngles; }
-			set { localRotation.eulerAngles = value; }
-		}
+		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } }
 		/// <summary>Setting it keeps the world position.</summary>
 		public Transform parent {
 			get { return parentTransform; }

@@ -42,20 +42,20 @@ public class tk2dSpriteAnimator : MonoBehaviour {
 	public Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> AnimationCompleted;
 	readonly tk2dSpriteAnimationClip clip = new tk2dSpriteAnimationClip ();
 	float left;
-	public bool Playing { get; private set; }
+	bool playing;
 
 	public void Play () {
-		Playing = true;
+		playing = true;
 		left = clip.length;
 	}
 
 	/// <summary>Ends the clip without AnimationCompleted.</summary>
-	public void Stop () { Playing = false; }
+	public void Stop () { playing = false; }
 
 	void Update () {
-		if (!Playing || (left -= Time.deltaTime) > 0)
+		if (!playing || (left -= Time.deltaTime) > 0)
 			return;
-		Playing = false;
+		playing = false;
 		if (AnimationCompleted != null)
 			AnimationCompleted (this, clip);
 	}

@@ -153,9 +153,13 @@ public class Scenes : Play {
 		Assert.False (Host.Tap ("mayo"));
 		for (int i = 0; i < 4; i++) {
 			Press ("chilli");
+			Run (0.2f);
+			Assert.InRange (At ("chilli").localScale.x, 0.9f, 0.99f);
 			Press ("mayo");
 		}
 		Arrive ();
+		Assert.Empty (GameObject.Find ("chilli").GetComponents<bottleeffect> ());
+		Near (1, At ("chilli").localScale.x);
 		foreach (string piece in new[] { "breadchill1", "breadchilli2", "breadchill3", "breadchilli4" })
 			Assert.Equal ("hotchilli (2)", Sprite (piece));
 		for (int i = 1; i <= 4; i++)
