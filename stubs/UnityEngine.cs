@@ -65,7 +65,6 @@ namespace UnityEngine {
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
 			} else if (o is GameObject g) {
-				g.destroyed = true;
 				GameObject.all.Remove (g);
 				foreach (Component each in g.components)
 					each.destroyed = true;
@@ -202,7 +201,7 @@ namespace UnityEngine {
 		public static float step = 0.02f;
 		internal static string pending;
 		static readonly Dictionary<string, (Type controller, string[] buttons)> scenes = new Dictionary<string, (Type, string[])> ();
-		static List<Routine> routines = new List<Routine> ();
+		static readonly List<Routine> routines = new List<Routine> ();
 
 		internal class Routine {
 			internal MonoBehaviour owner;
@@ -239,7 +238,6 @@ namespace UnityEngine {
 		static void Load (string scene) {
 			foreach (GameObject g in GameObject.all.ToArray ())
 				Object.Destroy (g);
-			routines = new List<Routine> ();
 			GameObject root = new GameObject (scene);
 			root.AddComponent (scenes[scene].controller);
 			foreach (string button in scenes[scene].buttons) {
