@@ -27,6 +27,12 @@ public static class Program {
 		Host.Register ("Scene13", typeof (PizzaPickScene), "pick1=pizza(1)", "pick2=pizza(2)", "pick3=pizza(3)", "pick4=pizza(4)", "next");
 		Host.Register ("Scene14", typeof (CarScene), "next");
 		Host.Register ("Scene15", typeof (ResultScene), "home", "retry", "rateus");
+		// Sprites the scene files hold hidden, which the scripts only fade or show: the logo, the mixer's liquid.
+		Host.loaded = scene => {
+			string[] hidden = scene == "Scene1" ? new[] { "LogoObject" } : scene == "Scene4" ? new[] { "finalliquid1", "finalliquid2" } : new string[0];
+			foreach (string name in hidden)
+				GameObject.Find (name).GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
+		};
 	}
 
 	static string Show (string name) {

@@ -200,6 +200,8 @@ namespace UnityEngine {
 		/// <summary>The length of one frame in seconds.</summary>
 		public static float step = 0.02f;
 		internal static string pending;
+		/// <summary>Called at the end of each load, before the scene's Start: the scene file's start values.</summary>
+		public static Action<string> loaded;
 		static readonly Dictionary<string, (Type controller, string[] buttons)> scenes = new Dictionary<string, (Type, string[])> ();
 		static readonly List<Routine> routines = new List<Routine> ();
 
@@ -248,6 +250,7 @@ namespace UnityEngine {
 				b.messageArgument = parts.Length > 2 ? (object)int.Parse (parts[2]) : null;
 			}
 			Application.loadedLevelName = scene;
+			loaded?.Invoke (scene);
 			Console.WriteLine ("loaded " + scene);
 		}
 

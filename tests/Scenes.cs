@@ -65,7 +65,6 @@ public class Scenes : Play {
 	[Fact]
 	public void MixerStartsOnceInThenBlendsAndLeaves () {
 		Load ("Scene4");
-		GameObject.Find ("finalliquid1").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 		Assert.False (Host.Tap ("machinebtn"));
 		Press ("machinebtn");
 		Near (6.218927f, 0.4927905f, At ("machine").localPosition);
