@@ -54,6 +54,9 @@ public class CarScene : MonoBehaviour {
 		GameObject.Find("random"+Random.Range(1,15)).GetComponent<AudioSource>().Play();
 	}
 	void stopcar(){
+		// The wheel loops never finish by themselves and must be stopped when the car arrives.
+		iTween.Stop(GameObject.Find("t1"));
+		iTween.Stop(GameObject.Find("t2"));
 		iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 3.88f,"y",1.304025f,
             "time",0.8f,"delay",0.4f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","nexteffect","oncompletetarget",gameObject));
 		GameObject.Find("finalpar2").GetComponent<ParticleSystem>().Play();
