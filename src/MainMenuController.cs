@@ -84,6 +84,6 @@ public class MainMenuController : MonoBehaviour {
 	void Update () {
 
 		// Re-applied every frame to hold landscape-left.
-		Screen.orientation = (ScreenOrientation.LandscapeLeft);
+		Screen.orientation = ScreenOrientation.LandscapeLeft;
 	}
 }
