@@ -283,7 +283,7 @@ public class CakeMixingStageThree:MonoBehaviour
 		GameObject.Find("eggsound").GetComponent<AudioSource>().Play();
 	
 	}
-	void stop1(tk2dSpriteAnimator args1, tk2dSpriteAnimationClip args2)
+	void stop1(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{	
 		GameObject.Find("egghint1").GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 		
@@ -300,7 +300,7 @@ public class CakeMixingStageThree:MonoBehaviour
 		GameObject.Find ("egghint2").GetComponent<tk2dSpriteAnimator> ().AnimationCompleted = stop2;
 		GameObject.Find("eggsound").GetComponent<AudioSource>().Play();
 	}
-	void stop2(tk2dSpriteAnimator args1, tk2dSpriteAnimationClip args2)
+	void stop2(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{	
 		GameObject.Find("egghint2").GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 	

@@ -72,7 +72,7 @@ public class PourSceneController : MonoBehaviour {
 	/// <summary>
 	/// Hides pourobj and brings pour2 in, which resetgame had shrunk to zero scale.
 	/// </summary>
-	void secondobj (tk2dSpriteAnimator args1, tk2dSpriteAnimationClip args2) {
+	void secondobj (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip) {
 		GameObject.Find ("pourobj").GetComponent<tk2dSprite>().color = new Color(1,1,1,0);
 	GameObject.Find ("pour2").transform.localScale = new Vector2(1f,1f);
 		iTween.MoveTo(GameObject.Find ("pour2"), iTween.Hash("x",6.47437f,"y",-0.5646044f,"time",1f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","item2dg","oncompletetarget",gameObject));
