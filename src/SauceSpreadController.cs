@@ -8,7 +8,6 @@ using System.Collections;
 public class SauceSpreadController : MonoBehaviour {
 	int chillicounter;
 	int mayocounter;
-	int breadcounter;
 
 	void Start () {
 		GameObject.Find ("beltani1").GetComponent<tk2dSpriteAnimator> ().Play ();
@@ -33,7 +32,6 @@ public class SauceSpreadController : MonoBehaviour {
 
 		chillicounter = 0;
 		mayocounter = 0;
-		breadcounter = 0;
 	}
 
 	/// <summary>
