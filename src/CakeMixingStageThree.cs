@@ -157,7 +157,7 @@ public class CakeMixingStageThree:MonoBehaviour
 			iTween.MoveTo (GameObject.Find ("butter1"), iTween.Hash ("x", 1.159012f, "y", 1.852025f,"time", 1f,"delay", 0.5f, "islocal", true,"easetype", iTween.EaseType.easeOutBounce,"oncomplete","parstop",
 				                                         "oncompletetarget", gameObject));
 
-			// 0.6 s is roughly when butter2 lands (0.3 s delay plus 1 s move is not done yet). The
+			// At 0.6 s all three pieces are still falling (they land at 1.1, 1.3 and 1.5 s). The
 			// sorting order is raised partway through the fall, so the butter draws in front of
 			// the bowl.
 			yield return new WaitForSeconds (0.6f);
